@@ -40,11 +40,11 @@ public class BG : MonoBehaviour
 	
 	void C_BG(int tip)
 	{
-		Utilites.FixValue(tip, 1, 5);
+		tip = Utilites.FixValue(tip, 1, 5);
 		
 		if(backOLD!=null)
 		{
-			Create.DisappearingBG(backOLD, episodeOLD);
+			Create.DisappearingBG(backOLD, Utilites.FixValue(episodeOLD, 1, 5));
 		}		
 		
 		print ("tip= "+tip);
