@@ -253,7 +253,8 @@ namespace UnityEngine
 			foreach (string line in lines.Skip(1))
 			{
 				Transform t = root.transform;
-				foreach (string n in line.Split(' ')[0].Split('/'))
+				string path = line.Split(' ')[0];
+				foreach (string n in path.Split('/'))
 				{
 					Transform child = t.Find(n);
 					if (child == null)
@@ -263,7 +264,7 @@ namespace UnityEngine
 					}
 					t = child;
 				}
-				AddComponents(t.gameObject, line.Substring(line.Split(' ')[0].Length));
+				AddComponents(t.gameObject, line.Substring(path.Length));
 			}
 			return root;
 		}
@@ -336,10 +337,13 @@ namespace UnityEngine
 				for (int i = 0; i < 3; i++)
 				{
 					float d = end[i] - start[i];
+					if (d == 0)
+					{
+						if (Math.Abs(start[i] - center[i]) > box.size[i] / 2) t0 = 2;
+						continue;
+					}
 					float a = (center[i] - box.size[i] / 2 - start[i]) / d;
 					float b = (center[i] + box.size[i] / 2 - start[i]) / d;
-					if (d == 0 && Math.Abs(start[i] - center[i]) > box.size[i] / 2) t0 = 2;
-					if (d == 0) continue;
 					t0 = Math.Max(t0, Math.Min(a, b));
 					t1 = Math.Min(t1, Math.Max(a, b));
 				}
