@@ -17,7 +17,7 @@ switch(levelBeh)
 {
 	case 0://grow
 	scale = Utilites.CurveValue3(scale,scaleMax,1.8f);
-	goTransform.localScale = new Vector3(scale,scale,scale);;
+	goTransform.localScale = new Vector3(scale,scale,scale);
 	
 	if(scale == scaleMax)
 	{		
@@ -35,7 +35,7 @@ switch(levelBeh)
 	case 2:
 	goTransform.Rotate(0,0,12*Time.deltaTime);
 	scale = Utilites.CurveValue3(scale, 0.001f,2.2f);
-	goTransform.localScale = new Vector3(scale,scale,scale);;
+	goTransform.localScale = new Vector3(scale,scale,scale);
 	if(scale == 0.001f)
 	{
 		levelBeh = 100;

@@ -215,7 +215,7 @@ public class BGa : MonoBehaviour
                
 
                 speedAnim = 0.4f;
-                skySpeed = 5f / (float)10000f;
+                skySpeed = 5f / 10000f;
                 SetLightnings();
                 matSky.SetColor("_Color", new Color(0.88f, 0.88f, 0.88f, 1));
                 break;
@@ -223,7 +223,7 @@ public class BGa : MonoBehaviour
 
             case 1: 
                
-                skySpeed = -5f / (float)10000f;
+                skySpeed = -5f / 10000f;
              break;
 
              case 2: 
