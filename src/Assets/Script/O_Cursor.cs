@@ -57,8 +57,7 @@ public class O_Cursor : MonoBehaviour
     }
     void SetCursors(string whichCursor)
     {
-        int platformNow = O_Menu.ourPlatform;
-        if (platformNow == 5)
+        if (O_Menu.ourPlatform == 5)
         {
             //выключаем курсор для режима без курсора, но вообще мы на мобилке
             body.renderer.enabled = false;
@@ -123,10 +122,8 @@ public class O_Cursor : MonoBehaviour
         
         globalPicketObject = null;
         RaycastHit hit;
-        bool blnApended;
-        blnApended = Physics.Linecast(start, end, out hit);
 
-        if (blnApended == true)
+        if (Physics.Linecast(start, end, out hit))
         {
             globalPicketObject = hit.collider.gameObject;
         }

@@ -16,7 +16,6 @@ public class text : MonoBehaviour {
 			textHash = new Hashtable();
 			PListSerializer.LoadPlistFromFile(path, textHash);
 
-			tips	= new Hashtable();
 			tips = (Hashtable)textHash["Tips"];
 			SetWindowTitle();
 		}
