@@ -144,7 +144,7 @@ public class Player : MonoBehaviour
 		trophywayAmountCouns		= 0;
 		trophywayUnfinishedLevel  	= string.Empty;	
 
-		for (int i=0;i<9;i++) 
+		for (int i=0;i<trophyFounded.Length;i++) 
 		{
 			trophyFounded[i] = 0;
 		}
@@ -351,7 +351,7 @@ public class Player : MonoBehaviour
 				print ("BLAAAAAAAAAAAAA!!!!!!!!!!!!!!");
 			}
 			
-			for (int i=0;i<9;i++) 
+			for (int i=0;i<trophyFounded.Length;i++) 
 			{
 				Utilites.HashSet(playerHash[n], "trophyFounded_"+i,	trophyFounded[i]);
 			}
@@ -411,7 +411,7 @@ public class Player : MonoBehaviour
 			trophywayAmountCouns 		= (int)playerHash[n]["trophywayAmountCouns"];
 			trophywayUnfinishedLevel 	= (string)playerHash[n]["trophywayUnfinishedLevel"];
 
-			for (int i=0;i<9;i++) 
+			for (int i=0;i<trophyFounded.Length;i++) 
 			{
 				trophyFounded[i] = (int)playerHash[n]["trophyFounded_"+i];
 			}
