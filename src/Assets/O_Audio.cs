@@ -360,10 +360,8 @@ void Start()
 //===========================================
 AudioSource L_Music(string name, float volume)
 {
-	AudioClip audioClip;
 	AudioSource audioSource = M_Camera.AddComponent<AudioSource>();
-	audioClip = Resources.Load ("Audio/Music/" + name)as AudioClip;
-	audioSource.clip = audioClip;
+	audioSource.clip = Resources.Load ("Audio/Music/" + name)as AudioClip;
 	audioSource.loop = true;
 	audioSource.volume = 0;
 	
